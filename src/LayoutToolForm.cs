@@ -7,6 +7,7 @@
  */
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -156,13 +157,239 @@ public partial class LayoutToolForm : Form
 
     /// <summary>
     /// This re-enables refreshTimer, asks for a 1 ms interval in place of the 8 ms set in
-    /// InitializeComponent, and adds refreshTimer_Tick to Tick.
+    /// InitializeComponent, and leaves refreshTimer_Tick on Tick once.
     /// </summary>
     private void StartRefreshTimer(object sender, EventArgs e)
     {
         refreshTimer.Enabled = true;
         refreshTimer.Interval = 1;
+        refreshTimer.Tick -= refreshTimer_Tick;
         refreshTimer.Tick += refreshTimer_Tick;
+    }
+
+    /// <summary>
+    /// About once a second this looks for the game's process, LFS, opens or closes its memory, and
+    /// shows or hides the controls that need it. While the game is open, each tick reads the
+    /// hotkeys, writes the options into the game, and handles each raised request flag once. The
+    /// game's editor keeps at memoryBase: +2 the selected count (Int16), +4 to +10 the options,
+    /// +12 the 4fun value (Int32), and at +memoryOffset the selected objects, 8 bytes each.
+    /// </summary>
+    private void refreshTimer_Tick(object sender, EventArgs e)
+    {
+        // Timers tick about 64 times a second, on Windows and under Mono, whatever the interval.
+        if (processCheckCounter++ % 64 == 0)
+        {
+            var processes = Process.GetProcessesByName("LFS");
+            if ((processes.Length > 0) != (memoryBase != 0))
+            {
+                if (processes.Length > 0)
+                {
+                    processMemory.Open(processes[0]);
+                    memoryBase = 0x20000000;
+                    memoryOffset = 16;
+                    refreshListRequested = true;
+                }
+                else
+                {
+                    processMemory.Close();
+                    memoryBase = 0;
+                }
+                foreach (var control in new Control[] { copyByMoveCheckBox, funLabel, notDisappearingCheckBox, quickDeleteCheckBox, quickClipboardCheckBox, handCheckBox, groupListBox, saveGroupButton, deleteGroupButton, refreshListButton, moveLayoutGroupBox, increaseObjectLimitCheckBox })
+                {
+                    control.Visible = memoryBase != 0;
+                }
+                chooseLayoutButton.Enabled = memoryBase != 0;
+            }
+        }
+        if (memoryBase == 0)
+        {
+            return;
+        }
+        // The low bit is set when the key went down since the last tick, so one press is one action.
+        if ((GetAsyncKeyState(Keys.D1) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        {
+            chooseLayoutButton.PerformClick();
+        }
+        if ((GetAsyncKeyState(Keys.D2) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        {
+            copyOriginalPositionButton.PerformClick();
+        }
+        if ((GetAsyncKeyState(Keys.D3) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        {
+            copyTargetPositionButton.PerformClick();
+        }
+        if ((GetAsyncKeyState(Keys.D4) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        {
+            moveLayoutButton.PerformClick();
+        }
+        if ((GetAsyncKeyState(Keys.K) & 1) != 0)
+        {
+            loadGroupRequested = true;
+        }
+        if ((GetAsyncKeyState(Keys.L) & 1) != 0)
+        {
+            ToggleCheckBox(handCheckBox);
+        }
+        var options = new[] { intersectingObjectsCheckBox, notDisappearingCheckBox, increaseObjectLimitCheckBox, copyByMoveCheckBox, quickDeleteCheckBox, quickClipboardCheckBox, handCheckBox };
+        processMemory.Write(memoryBase + 4, Array.ConvertAll(options, option => (byte)(option.Checked ? 1 : 0)));
+        if (int.TryParse(funValueTextBox.Text, out var funValue))
+        {
+            processMemory.Write(memoryBase + 12, BitConverter.GetBytes(funValue));
+        }
+        if (chooseLayoutRequested)
+        {
+            chooseLayoutRequested = false;
+            refreshTimer.Enabled = false;
+            if (openLayoutDialog.ShowDialog() == DialogResult.OK)
+            {
+                sourceLayoutPath = openLayoutDialog.FileName;
+                layoutFileName = Path.GetFileName(sourceLayoutPath);
+                layoutName = Path.GetFileNameWithoutExtension(sourceLayoutPath);
+                var reader = new BinaryReader(File.OpenRead(sourceLayoutPath));
+                layoutHeader = reader.ReadChars(6);
+                layoutVersion = reader.ReadByte();
+                layoutRevision = reader.ReadByte();
+                layoutObjectCount = reader.ReadUInt16();
+                layoutLaps = reader.ReadByte();
+                layoutFlags = reader.ReadByte();
+                layoutData.PositionX = new short[layoutObjectCount];
+                layoutData.PositionY = new short[layoutObjectCount];
+                layoutData.PositionZ = new byte[layoutObjectCount];
+                layoutData.Flags = new byte[layoutObjectCount];
+                layoutData.ObjectIndex = new byte[layoutObjectCount];
+                layoutData.Heading = new byte[layoutObjectCount];
+                for (objectIndex = 0; objectIndex < layoutObjectCount; objectIndex++)
+                {
+                    layoutData.PositionX[objectIndex] = reader.ReadInt16();
+                    layoutData.PositionY[objectIndex] = reader.ReadInt16();
+                    layoutData.PositionZ[objectIndex] = reader.ReadByte();
+                    layoutData.Flags[objectIndex] = reader.ReadByte();
+                    layoutData.ObjectIndex[objectIndex] = reader.ReadByte();
+                    layoutData.Heading[objectIndex] = reader.ReadByte();
+                }
+                reader.Close();
+                layoutState = 2;
+                copyOriginalPositionButton.Enabled = true;
+            }
+            StartRefreshTimer(this, EventArgs.Empty);
+        }
+        if (copyOriginalPositionRequested)
+        {
+            copyOriginalPositionRequested = false;
+            var selected = processMemory.Read(memoryBase + memoryOffset, 8);
+            originX = BitConverter.ToInt16(selected, 0);
+            originY = BitConverter.ToInt16(selected, 2);
+            originZ = selected[4];
+            originHeading = selected[7];
+            copyState = 2;
+            copyTargetPositionButton.Enabled = true;
+        }
+        if (copyTargetPositionRequested)
+        {
+            copyTargetPositionRequested = false;
+            var selected = processMemory.Read(memoryBase + memoryOffset, 8);
+            targetX = BitConverter.ToInt16(selected, 0);
+            targetY = BitConverter.ToInt16(selected, 2);
+            targetZ = selected[4];
+            targetHeading = selected[7];
+            copyState = 3;
+            moveLayoutButton.Enabled = true;
+        }
+        if (moveLayoutRequested)
+        {
+            moveLayoutRequested = false;
+            targetLayoutPath = sourceLayoutPath;
+            if (createNewLayoutCheckBox.Checked)
+            {
+                refreshTimer.Enabled = false;
+                newLayoutPath = saveLayoutDialog.ShowDialog() == DialogResult.OK ? saveLayoutDialog.FileName : "NULL";
+                targetLayoutPath = newLayoutPath;
+                StartRefreshTimer(this, EventArgs.Empty);
+            }
+            if (targetLayoutPath != "NULL")
+            {
+                // The layout turns about the original position by the heading difference (256 units
+                // to a full turn), then the original position lands on the target.
+                offsetX = (short)(targetX - originX);
+                offsetY = (short)(targetY - originY);
+                offsetZ = (short)(targetZ - originZ);
+                var turn = (int)(targetHeading - originHeading);
+                var angle = turn * Math.PI / 128;
+                var writer = new BinaryWriter(File.Create(targetLayoutPath));
+                writer.Write(layoutHeader);
+                writer.Write(layoutVersion);
+                writer.Write(layoutRevision);
+                writer.Write(layoutObjectCount);
+                writer.Write(layoutLaps);
+                writer.Write(layoutFlags);
+                for (objectIndex = 0; objectIndex < layoutObjectCount; objectIndex++)
+                {
+                    var dx = layoutData.PositionX[objectIndex] - originX;
+                    var dy = layoutData.PositionY[objectIndex] - originY;
+                    newX = (short)(targetX + Math.Round(dx * Math.Cos(angle) - dy * Math.Sin(angle)));
+                    newY = (short)(targetY + Math.Round(dx * Math.Sin(angle) + dy * Math.Cos(angle)));
+                    newZ = (short)(layoutData.PositionZ[objectIndex] + offsetZ);
+                    layoutData.PositionX[objectIndex] = newX;
+                    layoutData.PositionY[objectIndex] = newY;
+                    layoutData.PositionZ[objectIndex] = (byte)newZ;
+                    layoutData.Heading[objectIndex] = (byte)(layoutData.Heading[objectIndex] + turn);
+                    writer.Write(newX);
+                    writer.Write(newY);
+                    writer.Write(layoutData.PositionZ[objectIndex]);
+                    writer.Write(layoutData.Flags[objectIndex]);
+                    writer.Write(layoutData.ObjectIndex[objectIndex]);
+                    writer.Write(layoutData.Heading[objectIndex]);
+                }
+                writer.Close();
+            }
+        }
+        if (saveGroupRequested && groupSaveState == 1)
+        {
+            // The save button's handler writes these once its dialog closes with OK.
+            saveGroupRequested = false;
+            groupObjectCount = BitConverter.ToInt16(processMemory.Read(memoryBase + 2, 2), 0);
+            var selection = processMemory.Read(memoryBase + memoryOffset, 8 * groupObjectCount);
+            Buffer.BlockCopy(selection, 0, savedObjectData, 0, selection.Length);
+            groupSaveState = 2;
+        }
+        if (deleteGroupRequested)
+        {
+            deleteGroupRequested = false;
+            if (groupListBox.SelectedIndex >= 0)
+            {
+                File.Delete(appDirectory + "\\layGroups\\" + groupListBox.SelectedItem);
+                refreshListRequested = true;
+            }
+        }
+        if (refreshListRequested)
+        {
+            refreshListRequested = false;
+            Directory.CreateDirectory(appDirectory + "\\layGroups");
+            groupListBox.Items.Clear();
+            foreach (var file in Directory.GetFiles(appDirectory + "\\layGroups", "*.lgr"))
+            {
+                groupListBox.Items.Add(Path.GetFileName(file));
+            }
+        }
+        if (loadGroupRequested)
+        {
+            loadGroupRequested = false;
+            if (groupListBox.SelectedIndex >= 0)
+            {
+                // The file is the one the save handler writes: an Int16 count, then count Int64s.
+                var reader = new BinaryReader(File.OpenRead(appDirectory + "\\layGroups\\" + groupListBox.SelectedItem));
+                groupObjectCount = reader.ReadInt16();
+                for (var i = 0; i < groupObjectCount; i++)
+                {
+                    savedObjectData[i] = reader.ReadInt64();
+                }
+                reader.Close();
+                var selection = new byte[8 * groupObjectCount];
+                Buffer.BlockCopy(savedObjectData, 0, selection, 0, selection.Length);
+                processMemory.Write(memoryBase + memoryOffset, selection);
+                processMemory.Write(memoryBase + 2, BitConverter.GetBytes(groupObjectCount));
+            }
+        }
     }
 
     private void ToggleCheckBox(CheckBox checkBox)
