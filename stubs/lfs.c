@@ -4,7 +4,8 @@
  *   +2 Int16, how many objects are selected; +4 to +10, the seven option bytes; +12 Int32, 4fun;
  *   +16 the selected objects, 8 bytes each (X Int16, Y Int16, Z, flags, index, heading), at most 160.
  * A line "select X Y Z FLAGS INDEX HEADING ..." on standard input (six numbers an object) makes
- * those objects the selection. Whenever the block changes, by a line or by the tool, it prints it:
+ * those objects the selection. It prints the block once it is mapped and whenever it changes, by a
+ * line or by the tool:
  *   selection N: X Y Z FLAGS INDEX HEADING, ... | options A B C D E F G | 4fun V
  */
 #include <poll.h>
@@ -74,6 +75,7 @@ int main(void)
 	/* Lets the tool, which is no parent of this process, read and write the block. */
 	prctl(PR_SET_PTRACER, PR_SET_PTRACER_ANY);
 	setvbuf(stdout, NULL, _IOLBF, 0);
+	shown[0] = 1;
 	for (;;) {
 		struct pollfd fd = { 0, POLLIN, 0 };
 		if (!input)

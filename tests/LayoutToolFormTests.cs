@@ -42,8 +42,8 @@ public class LayoutToolFormTests : IDisposable
         public Game()
         {
             process = Process.Start(new ProcessStartInfo(Path.Combine(Root, "stubs", "LFS")) { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
-            process.OutputDataReceived += (sender, e) => { if (e.Data != null) lines.Add(e.Data); };
-            process.BeginOutputReadLine();
+            new Thread(() => { for (string line; (line = process.StandardOutput.ReadLine()) != null;) lines.Add(line); }) { IsBackground = true }.Start();
+            WaitFor("selection 0:");
         }
 
         public void Send(string line) => process.StandardInput.WriteLine(line);
