@@ -206,19 +206,20 @@ public partial class LayoutToolForm : Form
             return;
         }
         // The low bit is set when the key went down since the last tick, so one press is one action.
-        if ((GetAsyncKeyState(Keys.D1) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        var altDown = GetAsyncKeyState(Keys.Menu) < 0;
+        if ((GetAsyncKeyState(Keys.D1) & 1) != 0 && altDown)
         {
             chooseLayoutButton.PerformClick();
         }
-        if ((GetAsyncKeyState(Keys.D2) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        if ((GetAsyncKeyState(Keys.D2) & 1) != 0 && altDown)
         {
             copyOriginalPositionButton.PerformClick();
         }
-        if ((GetAsyncKeyState(Keys.D3) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        if ((GetAsyncKeyState(Keys.D3) & 1) != 0 && altDown)
         {
             copyTargetPositionButton.PerformClick();
         }
-        if ((GetAsyncKeyState(Keys.D4) & 1) != 0 && GetAsyncKeyState(Keys.Menu) < 0)
+        if ((GetAsyncKeyState(Keys.D4) & 1) != 0 && altDown)
         {
             moveLayoutButton.PerformClick();
         }
