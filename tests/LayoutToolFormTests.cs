@@ -66,8 +66,6 @@ public class LayoutToolFormTests : IDisposable
 
     private T Get<T>(string name) => (T)typeof(LayoutToolForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-    private void Set(string name, object value) => typeof(LayoutToolForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, value);
-
     private void Tick() => typeof(LayoutToolForm).GetMethod("refreshTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
 
     private void Click(string button) => Get<Button>(button).PerformClick();
