@@ -241,36 +241,44 @@ public partial class LayoutToolForm : Form
         {
             chooseLayoutRequested = false;
             refreshTimer.Enabled = false;
-            if (openLayoutDialog.ShowDialog() == DialogResult.OK)
+            // A file that can't be read is shown, and the timer starts again.
+            try
             {
-                sourceLayoutPath = openLayoutDialog.FileName;
-                layoutFileName = Path.GetFileName(sourceLayoutPath);
-                layoutName = Path.GetFileNameWithoutExtension(sourceLayoutPath);
-                var reader = new BinaryReader(File.OpenRead(sourceLayoutPath));
-                layoutHeader = reader.ReadChars(6);
-                layoutVersion = reader.ReadByte();
-                layoutRevision = reader.ReadByte();
-                layoutObjectCount = reader.ReadUInt16();
-                layoutLaps = reader.ReadByte();
-                layoutFlags = reader.ReadByte();
-                layoutData.PositionX = new short[layoutObjectCount];
-                layoutData.PositionY = new short[layoutObjectCount];
-                layoutData.PositionZ = new byte[layoutObjectCount];
-                layoutData.Flags = new byte[layoutObjectCount];
-                layoutData.ObjectIndex = new byte[layoutObjectCount];
-                layoutData.Heading = new byte[layoutObjectCount];
-                for (objectIndex = 0; objectIndex < layoutObjectCount; objectIndex++)
+                if (openLayoutDialog.ShowDialog() == DialogResult.OK)
                 {
-                    layoutData.PositionX[objectIndex] = reader.ReadInt16();
-                    layoutData.PositionY[objectIndex] = reader.ReadInt16();
-                    layoutData.PositionZ[objectIndex] = reader.ReadByte();
-                    layoutData.Flags[objectIndex] = reader.ReadByte();
-                    layoutData.ObjectIndex[objectIndex] = reader.ReadByte();
-                    layoutData.Heading[objectIndex] = reader.ReadByte();
+                    sourceLayoutPath = openLayoutDialog.FileName;
+                    layoutFileName = Path.GetFileName(sourceLayoutPath);
+                    layoutName = Path.GetFileNameWithoutExtension(sourceLayoutPath);
+                    using var reader = new BinaryReader(File.OpenRead(sourceLayoutPath));
+                    layoutHeader = reader.ReadChars(6);
+                    layoutVersion = reader.ReadByte();
+                    layoutRevision = reader.ReadByte();
+                    layoutObjectCount = reader.ReadUInt16();
+                    layoutLaps = reader.ReadByte();
+                    layoutFlags = reader.ReadByte();
+                    layoutData.PositionX = new short[layoutObjectCount];
+                    layoutData.PositionY = new short[layoutObjectCount];
+                    layoutData.PositionZ = new byte[layoutObjectCount];
+                    layoutData.Flags = new byte[layoutObjectCount];
+                    layoutData.ObjectIndex = new byte[layoutObjectCount];
+                    layoutData.Heading = new byte[layoutObjectCount];
+                    for (objectIndex = 0; objectIndex < layoutObjectCount; objectIndex++)
+                    {
+                        layoutData.PositionX[objectIndex] = reader.ReadInt16();
+                        layoutData.PositionY[objectIndex] = reader.ReadInt16();
+                        layoutData.PositionZ[objectIndex] = reader.ReadByte();
+                        layoutData.Flags[objectIndex] = reader.ReadByte();
+                        layoutData.ObjectIndex[objectIndex] = reader.ReadByte();
+                        layoutData.Heading[objectIndex] = reader.ReadByte();
+                    }
+                    reader.Close();
+                    layoutState = 2;
+                    copyOriginalPositionButton.Enabled = true;
                 }
-                reader.Close();
-                layoutState = 2;
-                copyOriginalPositionButton.Enabled = true;
+            }
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
+            {
+                MessageBox.Show(exception.Message, Text);
             }
             StartRefreshTimer(this, EventArgs.Empty);
         }
@@ -316,7 +324,7 @@ public partial class LayoutToolForm : Form
                 offsetZ = (short)(targetZ - originZ);
                 var turn = (int)(targetHeading - originHeading);
                 var angle = turn * Math.PI / 128;
-                var writer = new BinaryWriter(File.Create(targetLayoutPath));
+                using var writer = new BinaryWriter(File.Create(targetLayoutPath));
                 writer.Write(layoutHeader);
                 writer.Write(layoutVersion);
                 writer.Write(layoutRevision);
@@ -378,7 +386,7 @@ public partial class LayoutToolForm : Form
             if (groupListBox.SelectedIndex >= 0)
             {
                 // The file is the one the save handler writes: an Int16 count, then count Int64s.
-                var reader = new BinaryReader(File.OpenRead(appDirectory + "\\layGroups\\" + groupListBox.SelectedItem));
+                using var reader = new BinaryReader(File.OpenRead(appDirectory + "\\layGroups\\" + groupListBox.SelectedItem));
                 groupObjectCount = reader.ReadInt16();
                 for (var i = 0; i < groupObjectCount; i++)
                 {
@@ -426,8 +434,8 @@ public partial class LayoutToolForm : Form
             var fileName = saveGroupDialog.FileName;
             try
             {
-                var stream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
-                var writer = new BinaryWriter(stream);
+                using var stream = new FileStream(fileName, FileMode.Create, FileAccess.Write);
+                using var writer = new BinaryWriter(stream);
                 // The file is one Int16 count followed by count Int64 values. For example, a count
                 // of 3 gives 2 + 3×8 = 26 bytes. A count above savedObjectData's 160 entries makes
                 // the loop throw, and a negative count writes only the header.
@@ -439,8 +447,9 @@ public partial class LayoutToolForm : Form
                 writer.Close();
                 stream.Close();
             }
-            catch (IOException)
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException)
             {
+                MessageBox.Show(exception.Message, Text);
             }
         }
         groupSaveState = 1;

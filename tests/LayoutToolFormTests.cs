@@ -76,17 +76,18 @@ public class LayoutToolFormTests : IDisposable
         Thread.Sleep(50);
     }
 
-    // Answers the next file dialog with its OK (the file name set on it beforehand) or Cancel;
-    // the timer stops once it has answered.
-    private static System.Windows.Forms.Timer AnswerDialog(bool ok)
+    // Answers the next dialogs, one by one, with OK (a file dialog's file name is set on it
+    // beforehand) or Cancel; the timer stops once it has answered them all.
+    private static System.Windows.Forms.Timer AnswerDialog(params bool[] answers)
     {
+        var answered = 0;
         var timer = new System.Windows.Forms.Timer { Interval = 300 };
         timer.Tick += (sender, e) =>
         {
             var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.Modal);
             if (dialog == null) return;
-            timer.Stop();
-            ((Button)(ok ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
+            if (++answered == answers.Length) timer.Stop();
+            ((Button)(answers[answered - 1] ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
         };
         timer.Start();
         return timer;
@@ -228,6 +229,15 @@ public class LayoutToolFormTests : IDisposable
             Assert.False(answer.Enabled);
             Assert.Equal(new[] { source }, Directory.GetFiles(directory, "*.lyt"));
             Assert.Equal(original, File.ReadAllBytes(source));
+
+            // A layout too short for its header is shown in a message, and the timer starts again.
+            File.WriteAllBytes(source, new byte[3]);
+            form.refreshTimer.Enabled = false;
+            answer = AnswerDialog(true, true);
+            Click("chooseLayoutButton");
+            Tick();
+            Assert.False(answer.Enabled);
+            Assert.True(form.refreshTimer.Enabled);
         }
     }
 
