@@ -37,12 +37,12 @@ internal class ProcessMemory
     public byte[] Read(int address, int size)
     {
         var buffer = new byte[size];
-        ReadProcessMemory(processHandle, (IntPtr)address, buffer, size, out var bytesRead);
+        ReadProcessMemory(processHandle, (IntPtr)address, buffer, size, out _);
         return buffer;
     }
 
     public void Write(int address, byte[] data)
     {
-        WriteProcessMemory(processHandle, (IntPtr)address, data, data.Length, out var bytesWritten);
+        WriteProcessMemory(processHandle, (IntPtr)address, data, data.Length, out _);
     }
 }
